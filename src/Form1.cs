@@ -74,7 +74,7 @@ namespace GarroTix
                     {
                         strDNFile = Path.Combine(ConstObject.strSysDocment, string.Format("blueprint\\downloadTmp\\{0}", "dotNetFx40_Full_x86_x64.exe"));
 
-                        Uri address = new Uri(string.Format("https://update.example/blueprint/update/down?modelName={0}&version=1", "framework"));
+                        Uri address = new Uri(string.Format("{0}/update/down?modelName={1}&version=1", ConstObject.strBaseURL, "framework"));
                         MyWebClient = new WebClient();
 
                         MyWebClient.DownloadFileCompleted += new AsyncCompletedEventHandler(MyWebClient_DownloadFileCompleted);
@@ -123,7 +123,7 @@ namespace GarroTix
                     objWCIDE.DownloadProgressChanged += new DownloadProgressChangedEventHandler(objWCIDE_DownloadProgressChanged);
                 }
 
-                string strStr = string.Format("https://update.example/blueprint/update/down?modelName={0}&version={1}", "pcide", strVersion);
+                string strStr = string.Format("{0}/update/down?modelName={1}&version={2}", ConstObject.strBaseURL, "pcide", strVersion);
                 strPath = Path.Combine(ConstObject.strSysDocment, string.Format("blueprint\\downloadTmp\\{0}.zip", strIDEName));
                 strToPath = Path.Combine(ConstObject.strApplicationStartPath, "IDE1");
 
@@ -233,6 +233,7 @@ namespace GarroTix
             //获取本地路径
             ConstObject.strSysDocment = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
             ConstObject.strApplicationStartPath = Application.StartupPath;
+            ConstObject.strBaseURL = System.Configuration.ConfigurationManager.AppSettings["BaseURL"] ?? "https://update.example/blueprint";
 
             objTimer = new Timer();
             objTimer.Interval = 1000;
@@ -300,8 +301,6 @@ namespace GarroTix
                 {
                     UpdataMsg(strIDE1[0]);
                     CheckMilaNixIDEVersion();
-                    btnIDE1_Click(null, null);
-                    this.Close();
                 }
                 else
                 {
@@ -354,7 +353,7 @@ namespace GarroTix
 
                             object objResult = ServiceProxy.CheckIDEVersion(strIDEName, item.strVersion.ToString());
                             if (objResult != null && ((ServerReturnObject)objResult).errcode == "0" && !string.IsNullOrEmpty(((ServerReturnObject)objResult).version) && int.Parse(((ServerReturnObject)objResult).version) == item.strVersion &&
-                                File.Exists(Path.Combine(ConstObject.strApplicationStartPath, "IDE1\\Blueprint.exe")))
+                                File.Exists(Path.Combine(ConstObject.strApplicationStartPath, "IDE1\\blueprint.exe")))
                             {
                                 UpdataMsg(strIDE[1]);
                                 UpdataOperateButton(item);

@@ -32,7 +32,7 @@ public class ServiceProxy
         Dictionary<string, string> args = new Dictionary<string, string>();
         args.Add("modelName", "pcide");
         args.Add("version", strVersion);
-        String strRe = Request("update", "checkNewVersion", args, null, "https://login.service.example/blueprint");
+        String strRe = Request("update", "checkNewVersion", args, null, ConstObject.strBaseURL);
         // A null reply from Request reaches the deserializer here, as does any non-JSON body.
         ServerReturnObject objNe = JsonConvert.DeserializeObject<ServerReturnObject>(strRe);
         return objNe;
