@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace GarroTix
@@ -163,6 +164,8 @@ namespace GarroTix
             {
                 string strStrTemp = Path.Combine(ConstObject.strSysDocment, string.Format("blueprint\\IDE1"));
                 StaticFunction.UnZip(strPath, strStrTemp);
+                //删除文件夹目录
+                StaticFunction.DeleteFolder(Path.Combine(ConstObject.strApplicationStartPath, "IDE1"));
                 CopyFloderOperate(strStrTemp, Path.Combine(ConstObject.strApplicationStartPath, string.Format("IDE1")));
                 CheckIDEItemVersionByNumber(++iCurrentCheckIDENumber);
             }
@@ -357,16 +360,13 @@ namespace GarroTix
                             {
                                 UpdataMsg(strIDE[1]);
                                 UpdataOperateButton(item);
-                                this.iCurrentCheckIDENumber++;
+                                iIDENum = ++this.iCurrentCheckIDENumber;
                             }
-                            else
+                            else if (objResult != null)
                             {
                                 UpdataMsg(strIDE[2]);
                                 UpdataMsg(strIDE1[1]);
                                 pBar.Maximum = 100;
-
-                                //删除文件夹目录
-                                StaticFunction.DeleteFolder(Path.Combine(ConstObject.strApplicationStartPath, "IDE1"));
                                 pBar.Value = 0;
                                 pBar.Maximum = 100;
                                 UdpataVersion(((ServerReturnObject)objResult).version, strIDEName);
@@ -376,13 +376,13 @@ namespace GarroTix
                                 break;
                             }
                         }
-                        else
+                        else if (int.Parse(item.strName) == iIDENum)
                         {
-                            iCurrentCheckIDENumber++;
+                            iIDENum = ++iCurrentCheckIDENumber;
                         }
                     }
                     //判断是否是最后一个下载文件
-                    if (iCurrentCheckIDENumber >= 3)
+                    if (iCurrentCheckIDENumber > 3)
                     {
                         UpdataMsg(strIDE1[2]);
                         StaticFunction.SaveToXml(Path.Combine(ConstObject.strApplicationStartPath, "Config\\IDEVersion.xml"), objIDE, typeof(IDEObject), "root");
@@ -457,7 +457,7 @@ namespace GarroTix
             {
                 foreach (string strStr in ConstObject.strStartArgs)
                 {
-                    strResult += strStr + " ";
+                    strResult += "\"" + Regex.Replace(Regex.Replace(strStr, @"(\\*)""", @"$1$1\"""), @"(\\+)$", "$1$1") + "\" ";
                 }
             }
             return strResult;

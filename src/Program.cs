@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace GarroTix
@@ -33,10 +34,10 @@ namespace GarroTix
                     {
                         foreach (String str in args)
                         {
-                            // Each argument is wrapped in quotes with inner quotes escaped, so
-                            // arguments with spaces survive the relaunch; the result keeps a
-                            // trailing space.
-                            strArgs = strArgs + "\"" + str.Replace("\"", "\\\"") + "\" ";
+                            // Each argument is wrapped in quotes with inner quotes and the backslashes
+                            // before them or at its end escaped, so arguments with spaces or a
+                            // trailing backslash survive the relaunch; the result keeps a trailing space.
+                            strArgs = strArgs + "\"" + Regex.Replace(Regex.Replace(str, @"(\\*)""", @"$1$1\"""), @"(\\+)$", "$1$1") + "\" ";
                         }
 
                     }

@@ -33,7 +33,8 @@ public class ServiceProxy
         args.Add("modelName", "pcide");
         args.Add("version", strVersion);
         String strRe = Request("update", "checkNewVersion", args, null, ConstObject.strBaseURL);
-        // A null reply from Request reaches the deserializer here, as does any non-JSON body.
+        // A failed request, already shown by Request, is reported as null; a non-JSON body still throws.
+        if (strRe == null) return null;
         ServerReturnObject objNe = JsonConvert.DeserializeObject<ServerReturnObject>(strRe);
         return objNe;
     }
@@ -72,14 +73,15 @@ public class ServiceProxy
                 string datajson = "";
                 byte[] btdata = Encoding.UTF8.GetBytes(datajson);
                 request.ContentLength = btdata.Length;
-                request.GetRequestStream().Write(btdata, 0, btdata.Length);
+                using (Stream stream = request.GetRequestStream()) stream.Write(btdata, 0, btdata.Length);
             }
-            WebResponse response = request.GetResponse();
-        
-            StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
-            string retdata = sr.ReadToEnd();
-       
-            return retdata;
+            using (WebResponse response = request.GetResponse())
+            using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            {
+                string retdata = sr.ReadToEnd();
+
+                return retdata;
+            }
         }
         catch(Exception e )
         {

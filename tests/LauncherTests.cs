@@ -97,11 +97,38 @@ namespace GarroTix.Tests
                 "until id=$(xwininfo -root -tree | grep -o '^ *0x[0-9a-f]* \"蓝图\"'); do sleep 0.2; done\n" +
                 "id=${id%%\\\"*}; xdotool windowunmap $id\n" +
                 Repo + "/stubs/start.sh third >/dev/null 2>&1\n" +
-                "xwininfo -id $id | grep State; kill $!\n", true);
+                "xwininfo -id $id | grep State; kill $!; wait\n", true);
 
             StringAssert.Contains("IsViewable", output);
             Assert.That(IdeStarts(), Has.Length.EqualTo(2));
             StringAssert.DoesNotContain("/update/", File.ReadAllText(Path.Combine(run, "server.log")));
+        }
+
+        [Test, Order(4)]
+        public void ServerFailuresKeepTheInstalledIde()
+        {
+            string boxes = "boxes() { xwininfo -root -tree | grep -c '\"OK\"'; }\n";
+            // Server unreachable: Request's message box is the only one and the IDE stays.
+            string output = Sh(boxes + "HOME=$PWD/home MONO_REGISTRY_PATH=$PWD/home/.mono/registry MONO_IOMAP=all mono app/GarroTix.exe &\n" +
+                "until [ $(boxes) = 1 ]; do sleep 0.2; done; xdotool key Return; sleep 3; echo boxes=$(boxes); kill $!\n", true);
+            StringAssert.Contains("boxes=0", output);
+            Assert.That(File.Exists(App("IDE1/blueprint.exe")));
+
+            // A newer version whose download fails: the IDE is still there when the failure is shown.
+            output = Sh(boxes + "ln -s missing served/pcide/4.zip\n" + Repo + "/stubs/start.sh >/dev/null 2>&1 &\n" +
+                "until [ $(boxes) = 1 ]; do sleep 0.2; done; ls app/IDE1; xdotool key Return; wait $!; rm served/pcide/4.zip\n", true);
+            StringAssert.Contains("blueprint.exe", output);
+        }
+
+        [Test, Order(5)]
+        public void EachFlaggedItemIsChecked()
+        {
+            File.WriteAllText(App("Config/IDEVersion.xml"), File.ReadAllText(App("Config/IDEVersion.xml")).Replace("name=\"2\" version=\"1\" flag=\"false\"", "name=\"2\" version=\"1\" flag=\"true\""));
+            Sh(Repo + "/stubs/start.sh fifth");
+
+            Assert.That(IdeStarts(), Is.EqualTo(new[] { "fifth" }));
+            IDEObject saved = (IDEObject)StaticFunction.LoadFromXml(App("Config/IDEVersion.xml"), typeof(IDEObject));
+            Assert.That(saved.objIDE[1].strVersion, Is.EqualTo(2f));
         }
     }
 }
