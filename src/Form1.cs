@@ -6,7 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Runtime.InteropServices;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace GarroTix
@@ -457,7 +456,7 @@ namespace GarroTix
             {
                 foreach (string strStr in ConstObject.strStartArgs)
                 {
-                    strResult += "\"" + Regex.Replace(Regex.Replace(strStr, @"(\\*)""", @"$1$1\"""), @"(\\+)$", "$1$1") + "\" ";
+                    strResult += StaticFunction.QuoteArgument(strStr) + " ";
                 }
             }
             return strResult;

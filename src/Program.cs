@@ -1,5 +1,4 @@
 using System;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace GarroTix
@@ -37,7 +36,7 @@ namespace GarroTix
                             // Each argument is wrapped in quotes with inner quotes and the backslashes
                             // before them or at its end escaped, so arguments with spaces or a
                             // trailing backslash survive the relaunch; the result keeps a trailing space.
-                            strArgs = strArgs + "\"" + Regex.Replace(Regex.Replace(str, @"(\\*)""", @"$1$1\"""), @"(\\+)$", "$1$1") + "\" ";
+                            strArgs = strArgs + StaticFunction.QuoteArgument(str) + " ";
                         }
 
                     }

@@ -3,6 +3,7 @@ using Microsoft.Win32;
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 
 namespace GarroTix
@@ -78,6 +79,14 @@ namespace GarroTix
                 objProcess.WaitForExit();
                 return objProcess.ExitCode == 0;
             }
+        }
+
+        /// <summary>
+        /// 参数加引号，转义其中的引号及引号前和末尾的反斜杠
+        /// </summary>
+        public static string QuoteArgument(string strArg)
+        {
+            return "\"" + Regex.Replace(Regex.Replace(strArg, @"(\\*)""", @"$1$1\"""), @"(\\+)$", "$1$1") + "\"";
         }
     }
 }
