@@ -353,8 +353,8 @@ namespace GarroTix
                         {
                             string strIDEName = item.strKey + item.strName;
 
-                            object objResult = ServiceProxy.CheckIDEVersion(strIDEName, item.strVersion.ToString());
-                            if (objResult != null && ((ServerReturnObject)objResult).errcode == "0" && !string.IsNullOrEmpty(((ServerReturnObject)objResult).version) && int.Parse(((ServerReturnObject)objResult).version) == item.strVersion &&
+                            ServerReturnObject objResult = ServiceProxy.CheckIDEVersion(strIDEName, item.strVersion.ToString());
+                            if (objResult != null && objResult.errcode == ConstObject.strConstZero && !string.IsNullOrEmpty(objResult.version) && int.Parse(objResult.version) == item.strVersion &&
                                 File.Exists(Path.Combine(ConstObject.strApplicationStartPath, "IDE1\\blueprint.exe")))
                             {
                                 UpdataMsg(strIDE[1]);
@@ -368,10 +368,10 @@ namespace GarroTix
                                 pBar.Maximum = 100;
                                 pBar.Value = 0;
                                 pBar.Maximum = 100;
-                                UdpataVersion(((ServerReturnObject)objResult).version, strIDEName);
+                                UdpataVersion(objResult.version, strIDEName);
 
-                                if (((ServerReturnObject)objResult).version != null)
-                                    item.strVersion = float.Parse(((ServerReturnObject)objResult).version);
+                                if (objResult.version != null)
+                                    item.strVersion = float.Parse(objResult.version);
                                 break;
                             }
                         }

@@ -27,7 +27,7 @@ public class ServiceProxy
     /// <summary>
     /// strIDE is not sent; only the fixed model name and the given version are.
     /// </summary>
-    public static Object CheckIDEVersion(String strIDE,String  strVersion)
+    public static ServerReturnObject CheckIDEVersion(String strIDE,String  strVersion)
     {
         Dictionary<string, string> args = new Dictionary<string, string>();
         args.Add("modelName", "pcide");
@@ -35,8 +35,7 @@ public class ServiceProxy
         String strRe = Request("update", "checkNewVersion", args, null, ConstObject.strBaseURL);
         // A failed request, already shown by Request, is reported as null; a non-JSON body still throws.
         if (strRe == null) return null;
-        ServerReturnObject objNe = JsonConvert.DeserializeObject<ServerReturnObject>(strRe);
-        return objNe;
+        return JsonConvert.DeserializeObject<ServerReturnObject>(strRe);
     }
 
 

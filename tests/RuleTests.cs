@@ -87,7 +87,7 @@ namespace GarroTix.Tests
             });
             ConstObject.strBaseURL = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/blueprint";
 
-            ServerReturnObject result = (ServerReturnObject)ServiceProxy.CheckIDEVersion("pcide1", "1");
+            ServerReturnObject result = ServiceProxy.CheckIDEVersion("pcide1", "1");
             listener.Stop();
 
             StringAssert.StartsWith("POST /blueprint/update/checkNewVersion?modelName=pcide&version=1 ", asked.Result);
