@@ -161,11 +161,11 @@ namespace GarroTix
 
             try
             {
-                string strStrTemp = Path.Combine(ConstObject.strSysDocment, string.Format("blueprint\\IDE1"));
+                string strStrTemp = Path.Combine(ConstObject.strSysDocment, "blueprint\\IDE1");
                 StaticFunction.UnZip(strPath, strStrTemp);
                 //删除文件夹目录
                 StaticFunction.DeleteFolder(Path.Combine(ConstObject.strApplicationStartPath, "IDE1"));
-                CopyFloderOperate(strStrTemp, Path.Combine(ConstObject.strApplicationStartPath, string.Format("IDE1")));
+                CopyFloderOperate(strStrTemp, Path.Combine(ConstObject.strApplicationStartPath, "IDE1"));
                 CheckIDEItemVersionByNumber(++iCurrentCheckIDENumber);
             }
             catch (Exception ex)
@@ -283,7 +283,6 @@ namespace GarroTix
         {
             bool blnFlag = false;
             Process[] processes = Process.GetProcesses();
-            Process currentpro = Process.GetCurrentProcess();
             foreach (Process process in processes)
             {
                 if (process.ProcessName == "Blueprint")
@@ -367,7 +366,6 @@ namespace GarroTix
                                 UpdataMsg(strIDE1[1]);
                                 pBar.Maximum = 100;
                                 pBar.Value = 0;
-                                pBar.Maximum = 100;
                                 UdpataVersion(objResult.version, strIDEName);
 
                                 if (objResult.version != null)
@@ -554,8 +552,7 @@ namespace GarroTix
         {
             try
             {
-                IntPtr iWindow = new IntPtr(0);
-                iWindow = FindWindow(null, "蓝图报表管理工具");
+                IntPtr iWindow = FindWindow(null, "蓝图报表管理工具");
                 if (iWindow != System.IntPtr.Zero)
                 {
                     ReshowWindowByAPI(iWindow);
