@@ -352,8 +352,8 @@ namespace GarroTix
                         {
                             string strIDEName = item.strKey + item.strName;
 
-                            ServerReturnObject objResult = ServiceProxy.CheckIDEVersion(strIDEName, item.strVersion.ToString());
-                            if (objResult != null && objResult.errcode == ConstObject.strConstZero && !string.IsNullOrEmpty(objResult.version) && int.Parse(objResult.version) == item.strVersion &&
+                            ServerReturnObject objResult = ServiceProxy.CheckIDEVersion(strIDEName, item.fltVersion.ToString());
+                            if (objResult != null && objResult.errcode == ConstObject.strConstZero && !string.IsNullOrEmpty(objResult.version) && int.Parse(objResult.version) == item.fltVersion &&
                                 File.Exists(Path.Combine(ConstObject.strApplicationStartPath, "IDE1\\blueprint.exe")))
                             {
                                 UpdataMsg(strIDE[1]);
@@ -369,7 +369,7 @@ namespace GarroTix
                                 UdpataVersion(objResult.version, strIDEName);
 
                                 if (objResult.version != null)
-                                    item.strVersion = float.Parse(objResult.version);
+                                    item.fltVersion = float.Parse(objResult.version);
                                 break;
                             }
                         }

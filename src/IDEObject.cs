@@ -28,11 +28,10 @@ namespace GarroTix
         [XmlAttribute("name")]
         public string strName { get; set; }
         /// <summary>
-        /// Serialized as a float attribute despite the str prefix, so a value like "1.5" must parse
-        /// as a number.
+        /// Serialized as a float attribute, so a value like "1.5" must parse as a number.
         /// </summary>
         [XmlAttribute("version")]
-        public Single strVersion { get; set; }
+        public Single fltVersion { get; set; }
 
         [XmlAttribute("flag")]
         public bool blnFlag { get; set; }

@@ -75,7 +75,7 @@ namespace GarroTix.Tests
             Assert.That(Directory.Exists(Path.Combine(run, "home/.mono/registry/LocalMachine/software/microsoft/net framework setup/ndp/v4/full")));
             Assert.That(File.Exists(Path.Combine(run, "home/blueprint/IDE1/blueprint.exe")));
             IDEObject saved = (IDEObject)StaticFunction.LoadFromXml(App("Config/IDEVersion.xml"), typeof(IDEObject));
-            Assert.That(saved.objIDE[0].strVersion, Is.EqualTo(2f));
+            Assert.That(saved.objIDE[0].fltVersion, Is.EqualTo(2f));
         }
 
         [Test, Order(2)]
@@ -128,7 +128,7 @@ namespace GarroTix.Tests
 
             Assert.That(IdeStarts(), Is.EqualTo(new[] { "fifth" }));
             IDEObject saved = (IDEObject)StaticFunction.LoadFromXml(App("Config/IDEVersion.xml"), typeof(IDEObject));
-            Assert.That(saved.objIDE[1].strVersion, Is.EqualTo(2f));
+            Assert.That(saved.objIDE[1].fltVersion, Is.EqualTo(2f));
         }
     }
 }

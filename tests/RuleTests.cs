@@ -50,14 +50,14 @@ namespace GarroTix.Tests
             string shipped = Path.Combine(TestContext.CurrentContext.TestDirectory, "Config", "IDEVersion.xml");
             IDEObject versions = (IDEObject)StaticFunction.LoadFromXml(shipped, typeof(IDEObject));
             Assert.That(versions.objIDE, Has.Length.EqualTo(3));
-            Assert.That(versions.objIDE[0].strName + versions.objIDE[0].blnFlag + versions.objIDE[0].strVersion, Is.EqualTo("1True1"));
+            Assert.That(versions.objIDE[0].strName + versions.objIDE[0].blnFlag + versions.objIDE[0].fltVersion, Is.EqualTo("1True1"));
             Assert.That(versions.objIDE[1].blnFlag || versions.objIDE[2].blnFlag, Is.False);
 
-            versions.objIDE[0].strVersion = 2.5f;
+            versions.objIDE[0].fltVersion = 2.5f;
             string saved = Path.Combine(folder, "IDEVersion.xml");
             StaticFunction.SaveToXml(saved, versions, typeof(IDEObject), "root");
             StringAssert.Contains("<item key=\"pcide\" name=\"1\" version=\"2.5\" flag=\"true\" />", File.ReadAllText(saved));
-            Assert.That(((IDEObject)StaticFunction.LoadFromXml(saved, typeof(IDEObject))).objIDE[0].strVersion, Is.EqualTo(2.5f));
+            Assert.That(((IDEObject)StaticFunction.LoadFromXml(saved, typeof(IDEObject))).objIDE[0].fltVersion, Is.EqualTo(2.5f));
         }
 
         [Test]
