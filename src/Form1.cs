@@ -164,8 +164,8 @@ namespace GarroTix
                 string strStrTemp = Path.Combine(ConstObject.strSysDocment, "blueprint\\IDE1");
                 StaticFunction.UnZip(strPath, strStrTemp);
                 //删除文件夹目录
-                StaticFunction.DeleteFolder(Path.Combine(ConstObject.strApplicationStartPath, "IDE1"));
-                CopyFloderOperate(strStrTemp, Path.Combine(ConstObject.strApplicationStartPath, "IDE1"));
+                StaticFunction.DeleteFolder(strToPath);
+                CopyFloderOperate(strStrTemp, strToPath);
                 CheckIDEItemVersionByNumber(++iCurrentCheckIDENumber);
             }
             catch (Exception ex)
